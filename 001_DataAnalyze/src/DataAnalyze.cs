@@ -8,8 +8,6 @@ using System.Runtime.InteropServices;
 using System;
 using System.Linq;
 using Generic.Helpers;
-using dbcontext.FS;
-using dbcontext.FS.Search;
 using dbcontext;
 using Generic;
 
@@ -59,7 +57,7 @@ namespace DataAnalyze
                 // category then matches entries by SourceID.
                 var freeJournals = (from j in dB.Journal where j.DestinationID == Guid.Empty select j);
                 var incomeArticles = from i in dB.Income select i;
-                Currency currency = Local.FS.FSystem.GetDefaultCurrency();
+                Currency currency = dbcontext.Local.FS.FSystem.GetDefaultCurrency();
                 // Each category runs its own entry query inside the open context, which means one
                 // query per category.
                 foreach (var article in incomeArticles)
@@ -73,7 +71,7 @@ namespace DataAnalyze
                         // before adding, so the total is in one currency only.
                         if (j.CurrencyID != currency.ID)
                         {
-                            Currency journalCurrency = Local.FS.FSystem.GetCurrencyByID(j.CurrencyID);
+                            Currency journalCurrency = dbcontext.Local.FS.FSystem.GetCurrencyByID(j.CurrencyID);
                             total += Generic.Helpers.CurrencyHelper.ConvertMoney(j.Amount, journalCurrency, currency);
                         }
                         else
@@ -113,7 +111,7 @@ namespace DataAnalyze
                 // match it by DestinationID.
                 var freeJournals = (from j in dB.Journal where j.SourceID == Guid.Empty select j);
                 var incomeArticles = from i in dB.Cost select i;
-                Currency currency = Local.FS.FSystem.GetDefaultCurrency();
+                Currency currency = dbcontext.Local.FS.FSystem.GetDefaultCurrency();
                 foreach (var article in incomeArticles)
                 {
                     var journals = from j in freeJournals where j.DestinationID == article.ID select j;
@@ -123,7 +121,7 @@ namespace DataAnalyze
                     {
                         if (j.CurrencyID != currency.ID)
                         {
-                            Currency journalCurrency = Local.FS.FSystem.GetCurrencyByID(j.CurrencyID);
+                            Currency journalCurrency = dbcontext.Local.FS.FSystem.GetCurrencyByID(j.CurrencyID);
                             total += Generic.Helpers.CurrencyHelper.ConvertMoney(j.Amount, journalCurrency, currency);
                         }
                         else

@@ -94,6 +94,16 @@ namespace dbcontext.Sources
                 }
             }
         }
+        public static IEnumerable<Notify> Notifies
+        {
+            get
+            {
+                using (FinanceDB dc = new FinanceDB())
+                {
+                    foreach (var e in dc.Notify.Select(i => i)) yield return e;
+                }
+            }
+        }
         public static IEnumerable<Loan> LoansLastDay(int days)
         {
             using (FinanceDB dc = new FinanceDB())

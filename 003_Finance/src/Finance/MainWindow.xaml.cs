@@ -57,9 +57,9 @@ namespace Finance
             {
             }
 
-            // Raises AddSelectionChanged once at construction so listeners can refresh their
+            // Raises MAINWINDOW_LOADED once at construction so listeners can refresh their
             // state.
-            EventsManager.Event.Invoke(this, new EEventArgs { Event = EEventType.AddSelectionChanged });
+            EventsManager.Event.Invoke(this, new EEventArgs { Event = EEventType.MAINWINDOW_LOADED });
         }
 
         readonly Loader.Loader Loader = new Loader.Loader();
@@ -137,9 +137,9 @@ namespace Finance
                         }
                     }
                 }
-                // HistoryChanged is raised even when the Main tab was not selected, so other views
+                // HISTORY_CLEAR is raised even when the Main tab was not selected, so other views
                 // can reload from the now-empty table.
-                EventsManager.Event.Invoke(this, new EEventArgs { Event = EEventType.HistoryChanged });
+                EventsManager.Event.Invoke(this, new EEventArgs { Event = EEventType.HISTORY_CLEAR });
             }
             catch (Exception exp)
             {

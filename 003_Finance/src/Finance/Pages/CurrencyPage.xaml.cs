@@ -109,7 +109,7 @@ namespace Finance.Pages
 				}
 			}
 			
-			EventsManager.Event(this, new EEventArgs { Event = EEventType.UpdateCurrencies });
+			EventsManager.Event(this, new EEventArgs { Event = EEventType.CURRENCY_LIST_UPDATE });
 		}
 		
 		private void UserControl_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
@@ -150,9 +150,9 @@ namespace Finance.Pages
 
 					Refresh();
 					
-					EventsManager.Event(this, new EEventArgs { Event = EEventType.AddCurrency });
+					EventsManager.Event(this, new EEventArgs { Event = EEventType.ADD_CURRENCY });
 					
-					HistoryHelper.WriteHistory(HistoryAction.CREATION, newCurrency);
+					HistoryHelper.WriteHistory(HistoryAction.ADD, newCurrency);
 				}
 			}
 			catch (Exception exc)
@@ -187,9 +187,9 @@ namespace Finance.Pages
 						
 						Refresh();
 						
-						HistoryHelper.WriteHistory(HistoryAction.DELETING, currency);
+						HistoryHelper.WriteHistory(HistoryAction.REMOVE, currency);
 						
-						EventsManager.Event(this, new EEventArgs { Event = EEventType.DeleteCurrency });
+						EventsManager.Event(this, new EEventArgs { Event = EEventType.REMOVE_CURRENCY });
 					}
 					catch (Exception exc)
 					{
@@ -264,7 +264,7 @@ namespace Finance.Pages
 							
 							Refresh();
 							
-							HistoryHelper.WriteHistory(HistoryAction.EDITING, curr);
+							HistoryHelper.WriteHistory(HistoryAction.UPDATE, curr);
 						}
 					}
 				}

@@ -6,7 +6,6 @@ using System.Collections.ObjectModel;
 using System.Threading;
 using System.Windows.Media.Animation;
 using Generic.Settings;
-using Generic.Themes;
 using Generic.Dialogs;
 using Localization;
 using Generic.Controls;
@@ -189,7 +188,7 @@ namespace Finance.Pages
 				{
 					// The money is moved out of the purses before the debt is cleared, and neither
 					// step runs if the dialog is cancelled.
-					Purses.DistributeMtP(window.Result);
+					Purses.DistributePtM(window.Result);
 					Generic.Business.Debts.Clear(debt);
 
 					Refresh();

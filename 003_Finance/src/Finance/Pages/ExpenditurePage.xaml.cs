@@ -332,8 +332,8 @@ namespace Finance.Pages
                             // The dialog edits the bound object directly, so rebinding the tree is
                             // enough and no reload is needed.
                             UpdateTree();
-                            EventsManager.Event.Invoke(this, new EEventArgs { Event = EEventType.PURSE_EDITED });
-                            HistoryHelper.WriteHistory(HistoryAction.EDIT, node);
+                            EventsManager.Event.Invoke(this, new EEventArgs { Event = EEventType.UPDATE_PURSE });
+                            HistoryHelper.WriteHistory(HistoryAction.UPDATE, node);
                         }
                     }
                     else
@@ -350,8 +350,8 @@ namespace Finance.Pages
                         {
                             Folders.Update(folder);
                             UpdateTree();
-                            EventsManager.Event.Invoke(this, new EEventArgs { Event = EEventType.FOLDER_EDITED });
-                            HistoryHelper.WriteHistory(HistoryAction.EDIT, node);
+                            EventsManager.Event.Invoke(this, new EEventArgs { Event = EEventType.UPDATE_FOLDER });
+                            HistoryHelper.WriteHistory(HistoryAction.UPDATE, node);
                         }
                     }
                 }

@@ -77,9 +77,9 @@ namespace Finance.Pages
                     // The reminder is stored first, then the list is refreshed and the history
                     // entry written, so no history is logged when the store throws.
                     Notifies.Add(notify);
-                    Local.FS.FSystem.RefreshPersons();
+                    dbcontext.Local.FS.FSystem.RefreshPersons();
                     Refresh();
-                    HistoryHelper.WriteHistory(HistoryAction.NOTIFY_ADDED, notify);
+                    HistoryHelper.WriteHistory(HistoryAction.ADD, notify);
                 }
             }
             catch (Exception exc)
@@ -104,7 +104,7 @@ namespace Finance.Pages
                         // still passed along for the entry.
                         Notifies.Delete(notify);
                         Refresh();
-                        HistoryHelper.WriteHistory(HistoryAction.NOTIFY_REMOVED, notify);
+                        HistoryHelper.WriteHistory(HistoryAction.REMOVE, notify);
                     }
                     catch (Exception exc)
                     {

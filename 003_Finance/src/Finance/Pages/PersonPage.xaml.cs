@@ -90,9 +90,9 @@ namespace Finance.Pages
                     Refresh();
                     EventsManager.Event(this, new EEventArgs
                     {
-                        Event = EEventType.PersonChanged
+                        Event = EEventType.ADD_PERSON
                     });
-                    HistoryHelper.WriteHistory(HistoryAction.Add, person);
+                    HistoryHelper.WriteHistory(HistoryAction.ADD, person);
                 }
             }
             catch (Exception exception)
@@ -116,7 +116,7 @@ namespace Finance.Pages
                         Persons.Delete(person);
                         Refresh();
                         // History is written only after the delete succeeds.
-                        HistoryHelper.WriteHistory(HistoryAction.Remove, person);
+                        HistoryHelper.WriteHistory(HistoryAction.REMOVE, person);
                     }
                     catch (Exception exception)
                     {

@@ -139,7 +139,7 @@ namespace Generic.Dialogs
         /// </summary>
         private void btn_SelectCurrency(object sender, RoutedEventArgs e)
         {
-            SelectDialogs.SelectCurrencyDialog dlg = new SelectDialogs.SelectCurrencyDialog() { Owner = App.Current.MainWindow };
+            SelectDialogs.SelectCurrencyDialog dlg = new SelectDialogs.SelectCurrencyDialog() { Owner = Application.Current.MainWindow };
             dlg.ShowDialog();
             Currency c = dlg.Result;
             if (c != null)

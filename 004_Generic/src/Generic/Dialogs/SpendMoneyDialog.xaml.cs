@@ -117,7 +117,7 @@ namespace Generic.Dialogs
         {
             // The true argument asks the article dialog for an expense item; any other result type
             // is ignored.
-            SelectDialogs.SelectArticleDialog dlg = new Generic.Dialogs.SelectDialogs.SelectArticleDialog(true) { Owner = App.Current.MainWindow };
+            SelectDialogs.SelectArticleDialog dlg = new Generic.Dialogs.SelectDialogs.SelectArticleDialog(true) { Owner = Application.Current.MainWindow };
             dlg.ShowDialog();
             Cost c = dlg.Result as Cost;
             if (c != null)
@@ -138,7 +138,7 @@ namespace Generic.Dialogs
         /// </summary>
         private void btn_SelectSourcePurse(object sender, RoutedEventArgs e)
         {
-            Generic.Dialogs.SelectDialogs.SelectPurseDialog dlg = new Generic.Dialogs.SelectDialogs.SelectPurseDialog() { Owner = App.Current.MainWindow };
+            Generic.Dialogs.SelectDialogs.SelectPurseDialog dlg = new Generic.Dialogs.SelectDialogs.SelectPurseDialog() { Owner = Application.Current.MainWindow };
             dlg.ShowDialog();
             Purse source = dlg.Result;
             if (source != null)

@@ -116,7 +116,7 @@ namespace Generic.Dialogs
 
 				MoneyToPursesDialog mtsd = new MoneyToPursesDialog(money);
 				
-				mtsd.Owner = App.Current.MainWindow;
+				mtsd.Owner = Application.Current.MainWindow;
 
 				mtsd.ShowDialog();
 
@@ -139,7 +139,7 @@ namespace Generic.Dialogs
 		{
 			SelectCurrencyDialog cd = new SelectCurrencyDialog();
 
-			cd.Owner = App.Current.MainWindow;
+			cd.Owner = Application.Current.MainWindow;
 
 			cd.ShowDialog();
 
@@ -161,7 +161,7 @@ namespace Generic.Dialogs
 		{
 			SelectArticleDialog sa = new SelectArticleDialog(false);
 
-			sa.Owner = App.Current.MainWindow;
+			sa.Owner = Application.Current.MainWindow;
 
 			sa.ShowDialog();
 

@@ -31,11 +31,27 @@ namespace Generic.Events
         }
 
         /// <summary>
-        /// This is the single subscriber attached to Event. Its body is empty, so raising Event
-        /// changes nothing here.
+        /// This is the single subscriber attached to Event. It hands each kind of event to its
+        /// handler below; kinds without one change nothing.
         /// </summary>
         private static void ProcessEvent(object sender, EEventArgs args)
         {
+            switch (args.Event)
+            {
+                case EEventType.MAINWINDOW_LOADED: MainwindowLoaded(); break;
+                case EEventType.HISTORY_CLEAR: HistoryClear(); break;
+                case EEventType.CURRENCY_LIST_UPDATE: CurrencyListUpdate(); break;
+                case EEventType.ADD_CURRENCY: AddCurrency(); break;
+                case EEventType.REMOVE_CURRENCY: RemoveCurrency(); break;
+                case EEventType.UPDATE_HISTORY: UpdateHistory(); break;
+                case EEventType.ADD_PURSE: AddPurse(); break;
+                case EEventType.REMOVE_PURSE: RemovePurse(); break;
+                case EEventType.UPDATE_PURSE: UpdatePurse(); break;
+                case EEventType.ADD_FOLDER: AddFolder(); break;
+                case EEventType.REMOVE_FOLDER: RemoveFolder(); break;
+                case EEventType.UPDATE_FOLDER: UpdateFolder(); break;
+                case EEventType.TAB_CHANGE: TabChange(args.ARGS); break;
+            }
         }
 
         #region Обработка событий

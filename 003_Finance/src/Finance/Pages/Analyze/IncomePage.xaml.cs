@@ -9,7 +9,6 @@ using Localization;
 using Generic;
 using DataAnalyze;
 using Generic.Controls;
-using Generic.Controls.Columns;
 
 namespace Finance.Pages.Analyze
 {

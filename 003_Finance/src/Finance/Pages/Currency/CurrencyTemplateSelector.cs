@@ -1,7 +1,7 @@
 using System.Windows;
 using System.Windows.Controls;
 
-namespace Finance.Pages.Currency
+namespace Finance.Pages.CurrencyTemplates
 {
     internal class CurrencyTemplateSelector : DataTemplateSelector
     {

@@ -4,7 +4,7 @@ using System.Windows.Controls;
 using Generic.Settings;
 using dbcontext;
 
-namespace Finance.Pages.Loans
+namespace Finance.Pages.LoanStyles
 {
 	/// <summary>
 	/// Same day-based colouring as the debt selector, using the loan styles.

@@ -23,7 +23,7 @@ namespace Finance.Pages.Reports
             {
                 // The currency is fetched once so all six lines are formatted with the same
                 // currency.
-                var cur = Local.FS.FSystem.GetDefaultCurrency();
+                var cur = dbcontext.Local.FS.FSystem.GetDefaultCurrency();
                 // Order is fixed: three income lines for week, month and year, then three spending
                 // lines in the same order.
                 var list = new List<String>
@@ -47,32 +47,32 @@ namespace Finance.Pages.Reports
         #region Public methods
         public static Decimal IPerWeek()
         {
-            return DataAnalyze.DataAnalyze.GetIncomePerWeek();
+            return dbcontext.Local.LocalJournal.GetIncomePerWeek();
         }
 
         public static Decimal IPerMonth()
         {
-            return DataAnalyze.DataAnalyze.GetIncomePerMonth();
+            return dbcontext.Local.LocalJournal.GetIncomePerMonth();
         }
 
         public static Decimal IPerYear()
         {
-            return DataAnalyze.DataAnalyze.GetIncomePerYear();
+            return dbcontext.Local.LocalJournal.GetIncomePerYear();
         }
 
         public static Decimal СPerWeek()
         {
-            return DataAnalyze.DataAnalyze.GetCostPerWeek();
+            return dbcontext.Local.LocalJournal.GetCostPerWeek();
         }
 
         public static Decimal СPerMonth()
         {
-            return DataAnalyze.DataAnalyze.GetCostPerMonth();
+            return dbcontext.Local.LocalJournal.GetCostPerMonth();
         }
 
         public static Decimal СPerYear()
         {
-            return DataAnalyze.DataAnalyze.GetCostPerYear();
+            return dbcontext.Local.LocalJournal.GetCostPerYear();
         }
         #endregion
     }

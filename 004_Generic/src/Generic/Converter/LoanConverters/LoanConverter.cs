@@ -16,7 +16,7 @@ namespace Generic.Converter.LoanConverters
             Loan loan = (Loan)value;
             StringBuilder sb = new StringBuilder();
 
-            Currency curr = Local.FS.FSystem.GetCurrencyByID(loan.CurrencyID);
+            Currency curr = dbcontext.Local.FS.FSystem.GetCurrencyByID(loan.CurrencyID);
 
             sb.Append(GenericHelper.GetPrintFormat(loan.Amount, curr));
             sb.Append(" + ");

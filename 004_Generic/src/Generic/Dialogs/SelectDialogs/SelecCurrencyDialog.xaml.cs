@@ -27,7 +27,7 @@ namespace Generic.Dialogs.SelectDialogs
         /// </summary>
         private void UpdateCurrencyList()
         {
-            currencyList.ItemsSource = Sources.DataSources.Currencies;
+            currencyList.ItemsSource = dbcontext.Sources.DataSources.Currencies;
             foreach (object localitem in currencyList.Items)
             {
                 Currency curr = localitem as Currency;

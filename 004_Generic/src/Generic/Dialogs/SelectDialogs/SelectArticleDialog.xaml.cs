@@ -30,11 +30,11 @@ namespace Generic.Dialogs.SelectDialogs
         {
             if (Cost == true)
             {
-                articleList.ItemsSource = Sources.DataSources.Costs;
+                articleList.ItemsSource = dbcontext.Sources.DataSources.Costs;
             }
             else
             {
-                articleList.ItemsSource = Sources.DataSources.Incomes;
+                articleList.ItemsSource = dbcontext.Sources.DataSources.Incomes;
             }
         }
 

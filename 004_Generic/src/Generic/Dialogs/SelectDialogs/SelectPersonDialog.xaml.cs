@@ -21,11 +21,11 @@ namespace Generic.Dialogs.SelectDialogs
 
         private void UpdatePersonList()
         {
-            personList.ItemsSource = Sources.DataSources.Persons;
+            personList.ItemsSource = dbcontext.Sources.DataSources.Persons;
         }
 
-        object result = null;
-        public object Result
+        Person result = null;
+        public Person Result
         {
             set
             {
@@ -39,7 +39,7 @@ namespace Generic.Dialogs.SelectDialogs
 
         private void personList_MouseDoubleClick(object sender, System.Windows.Input.MouseButtonEventArgs e)
         {
-            Result = personList.SelectedItem;
+            Result = (Person)personList.SelectedItem;
             Close();
         }
 
@@ -61,6 +61,9 @@ namespace Generic.Dialogs.SelectDialogs
                         if (person != null)
                         {
                             Generic.Business.Persons.Add(person);
+                            // The cache is refreshed before the list is rebound, so the new person
+                            // shows up with its name.
+                            dbcontext.Local.FS.FSystem.RefreshPersons();
                         }
                         UpdatePersonList();
                     }

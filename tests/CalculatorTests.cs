@@ -1,0 +1,26 @@
+using Finance.Addins.Calculator.MathParser;
+using MathParser.Exceptions;
+using Xunit;
+
+namespace Tests
+{
+    public class CalculatorTests
+    {
+        [Theory]
+        [InlineData("2+3*4", "14")]
+        [InlineData("(2+3)*4", "20")]
+        [InlineData("2^3-SQRT(16)", "4")]
+        [InlineData("-3+1", "-2")]
+        [InlineData("a=5;a*2", "10")]
+        public void EvaluatesAsTheCalculatorDoes(string expression, string expected)
+        {
+            Assert.Equal(expected, new Evaluator().Evaluate(expression));
+        }
+
+        [Fact]
+        public void UnclosedBracketIsRefused()
+        {
+            Assert.Throws<InvalidScobeException>(() => new Evaluator().Evaluate("(2+3"));
+        }
+    }
+}
