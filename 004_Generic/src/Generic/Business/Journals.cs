@@ -19,10 +19,11 @@ namespace Generic.Business
             using (FinanceDB db = new FinanceDB())
             {
                 // Проверяем существование операций за такой день
-                var objs = from i in db.Journal where i.Date.Year == obj.Date.Year && i.Date.Month == obj.Date.Month && i.Date.Day == obj.Date.Day && i.SourceID == obj.SourceID && i.DestinationID == obj.DestinationID select i;
+                var objs = from i in db.Journal where i.Date.Year == obj.Date.Year && i.Date.Month == obj.Date.Month && i.Date.Day == obj.Date.Day && i.SourceID == obj.SourceID && i.DestinationID == obj.DestinationID && i.CurrencyID == obj.CurrencyID select i;
 
-                // Entries with the same calendar day, source and destination are merged into one
-                // row. For example, existing 50 and 30 plus a new 20 leave a single row of 100.
+                // Entries with the same calendar day, source, destination and currency are merged
+                // into one row. For example, existing 50 and 30 plus a new 20 leave a single row of
+                // 100.
                 if (objs.Count() > 0)
                 {
                     decimal amount = objs.Sum(i => i.Amount) + obj.Amount;

@@ -21,6 +21,9 @@ namespace Finance.Pages.Reports
         {
             get
             {
+                // The journal snapshot is reloaded first, so the averages take in the records
+                // added since the last read.
+                dbcontext.Local.LocalJournal.Refresh();
                 // The currency is fetched once so all six lines are formatted with the same
                 // currency.
                 var cur = dbcontext.Local.FS.FSystem.GetDefaultCurrency();
