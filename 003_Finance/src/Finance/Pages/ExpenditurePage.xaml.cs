@@ -420,7 +420,7 @@ namespace Finance.Pages
 
         /// <summary>
         /// Spends from the selected purse and records a journal entry with an empty source, the
-        /// chosen cost as destination, and the default currency.
+        /// chosen cost as destination, and the purse's currency, in which the amount is given.
         /// </summary>
         private void menu_PSpendTransfer(object sender, RoutedEventArgs e)
         {
@@ -434,7 +434,7 @@ namespace Finance.Pages
                     if (dialog.Result != null)
                     {
                         Business.Purses.Spend(dialog.SourcePurse, dialog.Amount);
-                        var currency = FSystem.GetDefaultCurrency();
+                        var currency = FSystem.GetCurrencyByID(dialog.SourcePurse.CurrencyID);
                         var journal = new Journal
                                             {
                                                 SourceID = Guid.Empty,
