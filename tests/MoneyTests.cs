@@ -2,7 +2,6 @@ using System;
 using System.Linq;
 using dbcontext;
 using dbcontext.Local.FS;
-using dbcontext.Sources;
 using Generic;
 using Generic.Business;
 using Generic.Money;
