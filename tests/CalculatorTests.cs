@@ -9,6 +9,8 @@ namespace Tests
         [Theory]
         [InlineData("2+3*4", "14")]
         [InlineData("(2+3)*4", "20")]
+        [InlineData("8/2*4", "16")]
+        [InlineData("8*2/4", "4")]
         [InlineData("2^3-SQRT(16)", "4")]
         [InlineData("-3+1", "-2")]
         [InlineData("a=5;a*2", "10")]

@@ -1,4 +1,6 @@
 using System;
+using System.Data.EntityClient;
+using System.IO;
 using System.Linq;
 using dbcontext;
 using dbcontext.Local.FS;
@@ -36,6 +38,29 @@ namespace Tests
             using (var db = new FinanceDB())
                 Assert.Equal(new[] { Root.ID }, db.Folder.Select(i => i.ID).ToArray());
             Assert.Equal(new[] { "Rouble purse" }, FSystem.Root.Single().Parents.Select(i => i.Name));
+        }
+    }
+
+    public class NewDatabaseTests
+    {
+        [Fact]
+        public void SchemaShipsTheRootFolder()
+        {
+            // The database made anew from FinanceDB.sql, as the README says.
+            using (var db = new FinanceDB())
+            {
+                var connection = ((EntityConnection)db.Connection).StoreConnection;
+                connection.Open();
+                var command = connection.CreateCommand();
+                command.CommandText = "DROP SCHEMA public CASCADE; CREATE SCHEMA public; "
+                    + File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "FinanceDB.sql"));
+                command.ExecuteNonQuery();
+            }
+
+            var root = FSystem.Root.Single();
+            Assert.Equal(FsItemTypes.Folder, root.Type);
+            Assert.Equal(Guid.Empty, ((Folder)root.Tag).ParentID);
+            Assert.Empty(root.Parents);
         }
     }
 

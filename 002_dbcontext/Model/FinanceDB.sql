@@ -111,3 +111,8 @@ CREATE TABLE "Task" (
   "Importance" int4 NOT NULL,
   PRIMARY KEY ("ID")
 );
+
+-- The root folder of the folder and purse tree: the one folder with an empty ParentID. The
+-- Expenditure tab shows it under its localized name.
+INSERT INTO "Folder" ("ID", "ParentID", "Name", "Description")
+VALUES (gen_random_uuid(), '00000000-0000-0000-0000-000000000000', 'My money', '');

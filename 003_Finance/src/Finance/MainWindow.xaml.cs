@@ -49,6 +49,16 @@ namespace Finance
 
             try
             {
+                // The size of Settings > Screen; the XAML's 1000x700 stays when it is not a number.
+                Width = Convert.ToDouble(SettingsManager.GetOption("ScreenWidth"));
+                Height = Convert.ToDouble(SettingsManager.GetOption("ScreenHeight"));
+            }
+            catch
+            {
+            }
+
+            try
+            {
                 // Fades the splash out over two seconds once the window is built; an exception
                 // here is ignored so it cannot block startup.
                 splash.Close(new TimeSpan(0, 0, 2));
@@ -330,6 +340,17 @@ namespace Finance
 
         private void Window_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
+        }
+
+        private void Window_Closing(object sender, System.ComponentModel.CancelEventArgs e)
+        {
+            // "Save the window size" in Settings > Screen keeps the size the window closes with.
+            if (SettingsManager.GetOption("ScreenSave") == "True")
+            {
+                SettingsManager.SetOption("ScreenWidth", RestoreBounds.Width);
+                SettingsManager.SetOption("ScreenHeight", RestoreBounds.Height);
+                SettingsManager.Save();
+            }
         }
 
         private void Border_MouseLeftButtonDown(object sender, MouseButtonEventArgs e)

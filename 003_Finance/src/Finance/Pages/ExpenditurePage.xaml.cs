@@ -407,6 +407,7 @@ namespace Finance.Pages
                             var message = LocalizationManager.Str("TRANSFER_TEXT") + " " + LocalizationManager.Str("ERROR_TEXT");
                             MsgBoxHelper.ShowMessage(message);
                         }
+                        Refresh();
                     }
 
                 }
@@ -445,6 +446,7 @@ namespace Finance.Pages
                                                 CurrencyID = currency.ID
                                             };
                         Journals.Add(journal);
+                        Refresh();
                     }
 
                 }

@@ -32,8 +32,8 @@ namespace Generic.Dialogs
         }
 
         /// <summary>
-        /// Requires DataContext to be a Purse. Runs on Loaded, after any Init, so it overwrites the
-        /// currency with the main currency when one exists.
+        /// Requires DataContext to be a Purse. Runs on Loaded for a new purse only, giving it the
+        /// main currency when one exists; an edited purse keeps its own.
         /// </summary>
         public void SetDefaultCurrency()
         {
@@ -154,7 +154,8 @@ namespace Generic.Dialogs
 
         private void wnd_Loaded(object sender, RoutedEventArgs e)
         {
-            SetDefaultCurrency();
+            if (Item == null)
+                SetDefaultCurrency();
         }
 
         private void btn_SelectSourcePurse(object sender, RoutedEventArgs e)

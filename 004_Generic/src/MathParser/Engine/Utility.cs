@@ -8,7 +8,7 @@ namespace MathParser.Engine
 		/// The position of each operator in this string is its priority, so '=' ranks highest and
 		/// '+' lowest.
 		/// </summary>
-		private const string _operators = "+-/*%^=";
+		private const string _operators = "+-*/%^=";
 
 		/// <summary>
 		/// This matches by prefix, and the first entry wins, so list order matters: "cos" is found
