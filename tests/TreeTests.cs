@@ -38,6 +38,12 @@ namespace Tests
             using (var db = new FinanceDB())
                 Assert.Equal(new[] { Root.ID }, db.Folder.Select(i => i.ID).ToArray());
             Assert.Equal(new[] { "Rouble purse" }, FSystem.Root.Single().Parents.Select(i => i.Name));
+            // The folder found after a rebuild is the one of the new tree.
+            Assert.Equal(new[] { "Rouble purse" }, FSystem.GetLocalFolder(root).Parents.Select(i => i.Name));
+
+            // A database with no root folder gives an empty tree.
+            DBHelper.ClearDB();
+            Assert.Empty(FSystem.Root);
         }
     }
 

@@ -60,10 +60,10 @@ namespace dbcontext.Local
                 DateTime min = DateTime.Parse(item.Date.ToShortDateString());
                 DateTime now = DateTime.Parse(DateTime.Now.ToShortDateString());
                 var time = now- min;
-                // The bound is inclusive. With days = 7, a record from exactly seven days ago
-                // counts, so eight calendar days qualify. Future-dated records give a negative
-                // span and always pass.
-                if (time <= TimeSpan.FromDays(days))
+                // The bound is exclusive. With days = 7, a record from exactly seven days ago
+                // does not count, so seven calendar days qualify. Future-dated records give a
+                // negative span and always pass.
+                if (time < TimeSpan.FromDays(days))
                     inGivenDaysJournal.Add(item);
             }
             decimal temp = 0.0M;

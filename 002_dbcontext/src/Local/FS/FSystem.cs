@@ -68,12 +68,14 @@ namespace dbcontext.Local.FS
             Tree.Clear();
             RetrieveFromDB();
             FsItem root = GetRootFolder();
+            // With no root folder the tree stays empty.
+            if (root == null) return;
             // The root is appended to AllFolders again even though RetrieveFromDB already loaded
             // it, so AllFolders holds it twice until the next reload.
             if (AllFolders != null) AllFolders.Add(root);
-            // LocalFolders is never cleared, so it keeps items from earlier builds; Find in
-            // GetLocalFolder returns the first match by ID, which may be an item from an older
-            // tree.
+            // LocalFolders holds only the items of this build, so GetLocalFolder finds them and not
+            // those of an older tree.
+            LocalFolders.Clear();
             LocalFolders.Add(root);
 
             FillFolder(root);
@@ -202,8 +204,8 @@ namespace dbcontext.Local.FS
         private static FsItem GetRootFolder()
         {
             Init();
-            // The root is the first folder with an empty ParentID; if none exists BuildTree passes
-            // null on and FillFolder fails on item.ID.
+            // The root is the first folder with an empty ParentID; if none exists BuildTree leaves
+            // the tree empty.
             IEnumerable<FsItem> Root = AllFolders.Where(i => ((Folder)i.Tag).ParentID == Guid.Empty);
             if (Root.Count() > 0) return Root.First();
             else return null;
