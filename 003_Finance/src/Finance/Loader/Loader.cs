@@ -63,6 +63,8 @@ namespace Finance.Loader
                 // The window instance is stored in Tag so the click handler can find it without
                 // capturing the loop variable.
                 menuItem.Tag = item.Window;
+                // Closing only hides the window, so the same instance can be shown again.
+                item.Window.Closing += (sender, e) => { e.Cancel = true; ((Window)sender).Hide(); };
                 
                 StackPanel panel = new StackPanel();
                 panel.Orientation = Orientation.Horizontal;

@@ -137,8 +137,8 @@ namespace Finance.Pages
         #region AddMethods
 
         /// <summary>
-        /// Adds a folder under the selected tree node; with no selection nothing is stored, yet the
-        /// update event and history entry are still written.
+        /// Adds a folder under the selected tree node; with no selection nothing is stored or
+        /// written to history.
         /// </summary>
         private void menu_AddFolderClick(object sender, RoutedEventArgs e)
         {
@@ -158,9 +158,9 @@ namespace Finance.Pages
                         folder.ParentID = ((Folder)node.Tag).ID;
                         Folders.Add(folder);
                         Refresh();
+                        EventsManager.Event.Invoke(this, new EEventArgs { Event = EEventType.UPDATE_FOLDER });
+                        HistoryHelper.WriteHistory(HistoryAction.ADD, new FsItem { Name = folder.Name });
                     }
-                    EventsManager.Event.Invoke(this, new EEventArgs { Event = EEventType.UPDATE_FOLDER });
-                    HistoryHelper.WriteHistory(HistoryAction.ADD, new FsItem { Name = folder.Name });
                 }
             }
             catch (Exception ex)
@@ -193,10 +193,10 @@ namespace Finance.Pages
                         }
                         Generic.Business.Purses.Add(purse);
                         Refresh();
-                    }
-                    EventsManager.Event.Invoke(this, new EEventArgs { Event = EEventType.UPDATE_FOLDER });
+                        EventsManager.Event.Invoke(this, new EEventArgs { Event = EEventType.UPDATE_FOLDER });
 
-                    HistoryHelper.WriteHistory(HistoryAction.ADD, purse);
+                        HistoryHelper.WriteHistory(HistoryAction.ADD, purse);
+                    }
                 }
             }
             catch (Exception ex)

@@ -18,8 +18,8 @@ namespace Finance.Pages
     public partial class JournalPage
     {
         /// <summary>
-        /// A single worker serves every load; RunWorkerAsync throws if the page becomes visible
-        /// again while a load is still running.
+        /// A single worker serves every load; a page shown again while a load is still running
+        /// waits for that load.
         /// </summary>
         private readonly BackgroundWorker worker = new BackgroundWorker();
         private ObservableCollection<Journal> result;
@@ -95,7 +95,9 @@ namespace Finance.Pages
         private void UserControl_IsVisibleChanged(object sender, DependencyPropertyChangedEventArgs e)
         {
             if ((bool)e.NewValue)
-                worker.RunWorkerAsync();
+            {
+                if (!worker.IsBusy) worker.RunWorkerAsync();
+            }
             else
             {
                 var da = new DoubleAnimationUsingKeyFrames();

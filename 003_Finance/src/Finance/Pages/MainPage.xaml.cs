@@ -77,12 +77,8 @@ namespace Finance.Pages
             {
                 Histories = new ObservableCollection<History>(DataSources.Histories);
                 var scheduler = new EventScheduler();
-                // When the scheduler has no events, Events keeps its previous value, so the list
-                // shows the last non-empty set (or nothing on first load).
-                if (scheduler.Events.Count() > 0)
-                {
-                    Events = new ObservableCollection<Event>(scheduler.Events);
-                }
+                // An empty set of events empties the list too.
+                Events = new ObservableCollection<Event>(scheduler.Events);
                 Balance = FinanceManager.Amount;
                 // BeginInvoke queues UpdateData without waiting; the short sleep gives it a chance
                 // to run before the completed handler starts the fade-in.

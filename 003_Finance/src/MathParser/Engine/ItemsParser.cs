@@ -84,6 +84,10 @@ namespace MathParser.Engine
                         {
                             sb.Append(_exp[j]);
                         }
+                        // A character matching no other rule becomes a one-character VARIABLE, so
+                        // i always moves on.
+                        if (sb.Length == 0)
+                            sb.Append(_exp[i]);
                         item.Value = sb.ToString();
                         i += item.Value.Length;
                     }

@@ -7,7 +7,7 @@ namespace MathParser.Engine
         /// </summary>
         public static ulong Factorial(int n)
         {
-            if (n == 0)
+            if (n <= 0)
                 return 1;
             ulong result = 1;
             for (ulong i = 2; i <= (ulong)n; i++)

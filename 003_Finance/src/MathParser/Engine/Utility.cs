@@ -8,11 +8,10 @@ namespace MathParser.Engine
         /// Position in this string is the operator priority returned by OpPrior, so reordering it
         /// changes precedence; "=" ranks highest.
         /// </summary>
-        private const string _operators = "+-/*%^=";
+        private const string _operators = "+-*/%^=";
 
         /// <summary>
-        /// Prefix match from pos, first hit wins: "cosh" matches "cos" first, since "cos" comes
-        /// earlier in Functions.
+        /// Prefix match from pos, first hit wins, so "cosh" comes before "cos" in Functions.
         /// </summary>
         public static int IsFunction(string funcname, int pos)
         {
@@ -79,7 +78,7 @@ namespace MathParser.Engine
         /// Indices here are returned by IsFunction, so inserting entries shifts them.
         /// </summary>
         public static string[] Functions = new[]{ 
-        "cos", "sin", "tan", "ctg","log10","ln","sign","arcsin","arccos","cosh","sinh",
-        "tanh","sqrt","abs","exp","fact","max","min","sum"};
+        "cosh", "sinh", "tanh", "cos", "sin", "tan", "ctg","log10","ln","sign","arcsin","arccos",
+        "sqrt","abs","exp","fact","max","min","sum"};
     }
 }

@@ -6,11 +6,11 @@ namespace MathParser.Engine
 
         /// <summary>
         /// ulong overflows silently past 20! because the code is unchecked by default; a negative n
-        /// skips the loop and returns 1.
+        /// returns 1.
         /// </summary>
         public static ulong Factorial(int n)
         {
-            if (n == 0) return 1;
+            if (n <= 0) return 1;
 
             ulong f = 1;
             for (ulong i = 2; i <= (ulong)n;i++)

@@ -13,7 +13,7 @@ namespace Finance.Pages.Expenditure
     {
         /// <summary>
         /// Static so the last known owning control is reused when a container has no owning
-        /// ItemsControl; it stays null until a call has found one.
+        /// ItemsControl; until a call has found one, the container itself looks the template up.
         /// </summary>
         public static ItemsControl Control;
 
@@ -29,10 +29,12 @@ namespace Finance.Pages.Expenditure
                 Control = owningTreeViewItem;
             }
 
-            if (treeViewItem.Type == 0)
-                return (DataTemplate)Control.FindResource("TreeViewFolderTemplate");
+            var source = Control ?? (FrameworkElement)container;
 
-            return (DataTemplate)Control.FindResource("TreeViewCashTemplate");
+            if (treeViewItem.Type == 0)
+                return (DataTemplate)source.FindResource("TreeViewFolderTemplate");
+
+            return (DataTemplate)source.FindResource("TreeViewCashTemplate");
         }
     }
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Text;
+using System.Text.RegularExpressions;
 using MathParser.Collections;
 using MathParser.Engine;
 using MathParser.Exceptions;
@@ -46,7 +47,7 @@ namespace Finance.Addins.Calculator.MathParser
 			_functions.Add(new Jalbera.MathParser.Engine.Function("ARCSIN()","Arcsin function"));
 			_functions.Add(new Jalbera.MathParser.Engine.Function("ARCCOS()","Arccos function"));
 			_functions.Add(new Jalbera.MathParser.Engine.Function("FACT()","Factorial. FACT (3) = 3*2*1"));
-			_functions.Add(new Jalbera.MathParser.Engine.Function("MAX())","MAX(1,2) = 2"));
+			_functions.Add(new Jalbera.MathParser.Engine.Function("MAX()","MAX(1,2) = 2"));
 			_functions.Add(new Jalbera.MathParser.Engine.Function("MIN()","MIN(2,3) = 2"));
 			_functions.Add(new Jalbera.MathParser.Engine.Function("SUM()","SUM(1,3) = 1 + 2 + 3"));
 		}
@@ -70,11 +71,11 @@ namespace Finance.Addins.Calculator.MathParser
 		}
 		private void ReplaceConstants()
 		{
-			// Constant names are replaced as plain substrings, in the order they were added.
-			// Spaces are then stripped.
-			StringBuilder builder = new StringBuilder(expression);
+			// Constant names are replaced as whole words, in the order they were added, so "EXP"
+			// keeps its E. Spaces are then stripped.
 			foreach(global::MathParser.Constant cn in _constants)
-				builder.Replace(cn.Name,cn.Value);
+				expression = Regex.Replace(expression, @"\b" + cn.Name + @"\b", cn.Value);
+			StringBuilder builder = new StringBuilder(expression);
 			expression = builder.Replace(" ","").ToString();
 		}
 
@@ -219,8 +220,12 @@ namespace Finance.Addins.Calculator.MathParser
 						}
 					case ItemType.FUNCTION:
 						// Case labels are lowercase, so the postfix formatter is expected to emit
-						// function names in lowercase. An unmatched name pushes nothing.
-						double a = double.Parse(stack.Pop(),info);
+						// function names in lowercase. An unmatched name pushes nothing. A variable
+						// argument is resolved to its value.
+						string arg = stack.Pop();
+						if(_variables.VarExists(arg))
+							arg = _variables.GetValue(arg);
+						double a = double.Parse(arg,info);
 						switch(item.Value)
 						{
 							case "cos":
@@ -230,8 +235,9 @@ namespace Finance.Addins.Calculator.MathParser
 								stack.Push(Math.Sin(a).ToString());
 								continue;
 							case "tan":
-                                if (a == 1)
-									throw new MathException("TAN("+a.ToString()+"): Argument must be not 1");
+                                // PI holds 15 digits, so a pole is an argument whose cosine is next to 0.
+                                if (Math.Abs(Math.Cos(a)) < 1e-12)
+									throw new MathException("TAN("+a.ToString()+"): Argument must be not Pi/2+k*Pi");
 								stack.Push(Math.Tan(a).ToString());
 								continue;
 							case "ctg":
@@ -273,13 +279,13 @@ namespace Finance.Addins.Calculator.MathParser
 								stack.Push(Math.Abs(a).ToString());
 								continue;
 							case "arcsin":
-								if(a<-Math.PI/2&&a>Math.PI/2)
-									throw new MathException("ARCSIN("+a.ToString()+"): Argument must be in range [-Pi/2,Pi/2]");
+								if(a<-1||a>1)
+									throw new MathException("ARCSIN("+a.ToString()+"): Argument must be in range [-1,1]");
 								stack.Push(Math.Asin(a).ToString());
 								continue;
 							case "arccos":
-								if(a<0&&a>Math.PI)
-									throw new MathException("ARCCOS("+a.ToString()+"): Argument must be in range [0,Pi]");
+								if(a<-1||a>1)
+									throw new MathException("ARCCOS("+a.ToString()+"): Argument must be in range [-1,1]");
 								stack.Push(Math.Acos(a).ToString());
 								continue;
 							case "fact":
@@ -292,7 +298,10 @@ namespace Finance.Addins.Calculator.MathParser
 								double f1;
 								try
 								{
-									 f1 = double.Parse(stack.Pop(),info);
+									string arg2 = stack.Pop();
+									if(_variables.VarExists(arg2))
+										arg2 = _variables.GetValue(arg2);
+									f1 = double.Parse(arg2,info);
 								}
 								catch (InvalidOperationException ex)
 								{
@@ -304,7 +313,10 @@ namespace Finance.Addins.Calculator.MathParser
 								double f2;
 								try
 								{
-									f2 = double.Parse(stack.Pop(),info);
+									string arg2 = stack.Pop();
+									if(_variables.VarExists(arg2))
+										arg2 = _variables.GetValue(arg2);
+									f2 = double.Parse(arg2,info);
 								}
 								catch (InvalidOperationException ex)
 								{
@@ -316,7 +328,10 @@ namespace Finance.Addins.Calculator.MathParser
 								double f3;
 								try
 								{
-									f3 = double.Parse(stack.Pop(),info);
+									string arg2 = stack.Pop();
+									if(_variables.VarExists(arg2))
+										arg2 = _variables.GetValue(arg2);
+									f3 = double.Parse(arg2,info);
 								}
 								catch (InvalidOperationException ex)
 								{
@@ -342,8 +357,9 @@ namespace Finance.Addins.Calculator.MathParser
 				}
 			}
 			// The final value is whatever is left on top of the stack. A variable name left there
-			// is returned as the name, not its value.
-			return stack.Pop();
+			// is returned as its value.
+			string last = stack.Pop();
+			return _variables.VarExists(last) ? _variables.GetValue(last) : last;
 		}
 	}
 }
