@@ -59,7 +59,7 @@ namespace Tests
 
             Assert.Equal(3, events.Count);
             Assert.Equal(string.Format("Petrov Petr {0} 100р", LocalizationManager.Str("MUST_R_DEBT")), events[0].Message);
-            Assert.Equal(2, events[0].Importance);
+            Assert.Equal(1, events[0].Importance);
             Assert.Equal(string.Format("{0} Petrov Petr  10 €", LocalizationManager.Str("YOU_MUST_R_TEXT")), events[1].Message);
             Assert.Equal(0, events[1].Importance);
             Assert.Equal("Pay rent", events[2].Message);

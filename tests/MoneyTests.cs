@@ -77,6 +77,12 @@ namespace Tests
 
                 SettingsManager.SetOption("ConvertBalance", "True");
                 Assert.Equal(new[] { "220р" }, FinanceManager.Amount.ToArray());
+
+                // A purse whose currency is gone is left out of the per-currency lines.
+                SettingsManager.SetOption("ConvertBalance", "False");
+                Currencies.Delete(Eur.ID);
+                FSystem.UpdateCurrencies();
+                Assert.Equal(new[] { "120р" }, FinanceManager.Amount.ToArray());
             }
             finally
             {

@@ -13,6 +13,8 @@ namespace Tests
         {
             Assert.Equal(0, Loans.Importance(new Loan { Expiration = DateTime.Now.AddHours(-1) }));
             Assert.Equal(1, Loans.Importance(new Loan { Expiration = DateTime.Now.AddHours(36) }));
+            Assert.Equal(1, Loans.Importance(new Loan { Expiration = DateTime.Now.AddHours(12) }));
+            Assert.Equal(1, Debts.Importance(new Debt { Expiration = DateTime.Now.AddHours(12) }));
             Assert.Equal(2, Loans.Importance(new Loan { Expiration = DateTime.Now.AddDays(5) }));
         }
 

@@ -73,8 +73,9 @@ namespace Generic
 						{
 							var purseCur = FSystem.GetCurrencyByID(purse.CurrencyID);
 
-							// Unlike the converted path, a null currency is not skipped here, and
-							// a null key makes ContainsKey throw.
+							// As in the converted path, wallets whose currency cannot be found are
+							// left out.
+							if (purseCur == null) continue;
 							if (!by_currency.ContainsKey(purseCur))
 							{
 								by_currency.Add(purseCur, purse.Value);

@@ -30,10 +30,10 @@ namespace Generic.Business
         }
         static public int Importance(Debt debt)
         {
-            // Same scale as Loans.Importance: 0 is due or overdue, 1 is one to two days left.
+            // Same scale as Loans.Importance: 0 is due or overdue, 1 is up to two days left.
             TimeSpan ts = debt.Expiration - DateTime.Now;
 
-            if ((ts <= TimeSpan.FromDays(2)) && (ts >= TimeSpan.FromDays(1)))
+            if ((ts <= TimeSpan.FromDays(2)) && (ts > TimeSpan.FromDays(0)))
             {
                 return 1;
             }

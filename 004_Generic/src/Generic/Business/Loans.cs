@@ -36,13 +36,13 @@ namespace Generic.Business
         static public int Importance(Loan loan)
         {
             
-            // Due now or overdue gives 0 and one to two days left gives 1. Any other remainder
-            // gives 2, including 12 hours left.
+            // Due now or overdue gives 0 and up to two days left gives 1, including 12 hours left.
+            // Any other remainder gives 2.
             TimeSpan ts = loan.Expiration - DateTime.Now;
 
             // Проверяем приоритет
-            // От одного до двух дней
-            if ((ts <= TimeSpan.FromDays(2)) && (ts >= TimeSpan.FromDays(1)))
+            // До двух дней
+            if ((ts <= TimeSpan.FromDays(2)) && (ts > TimeSpan.FromDays(0)))
             {
                 return 1; // Важное
             }

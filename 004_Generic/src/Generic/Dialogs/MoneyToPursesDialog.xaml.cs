@@ -107,8 +107,8 @@ namespace Generic.Dialogs
         }
 
         /// <summary>
-        /// An amount is added only when it parses and does not exceed the remainder, which then
-        /// goes down by it. E.g. 100 left, add 30, leaves 70.
+        /// An amount is added only when it parses, is not negative and does not exceed the
+        /// remainder, which then goes down by it. E.g. 100 left, add 30, leaves 70.
         /// </summary>
         private void buttonAdd_Click(object sender, RoutedEventArgs e)
         {
@@ -124,7 +124,7 @@ namespace Generic.Dialogs
                         Currency cur = FSystem.GetCurrencyByID(purse.CurrencyID);
 
                         // Equal to the remainder is allowed, which brings it to exactly zero.
-                        if (dMoney.Value >= val)
+                        if (dMoney.Value >= val && val >= 0)
                         {
                             Generic.Money.Money m = new Money.Money();
                             m.Currency = cur;
@@ -132,7 +132,7 @@ namespace Generic.Dialogs
 
                             mDistribution.Distributions.Add(new PurseMoney() { Money = m, Purse = purse });
 
-                            listDestributions.Items.Add(purse.Name + " - " + Helpers.GenericHelper.GetPrintFormat(decimal.Parse(txtValue.Text), cur));
+                            listDestributions.Items.Add(purse.Name + " - " + Helpers.GenericHelper.GetPrintFormat(val, cur));
                             dMoney.Value -= val;
                         }
                         else
@@ -144,7 +144,8 @@ namespace Generic.Dialogs
         }
 
         /// <summary>
-        /// Green means the text parses and fits the remainder; red means too much or not a number.
+        /// Green means the text parses and fits the remainder; red means too much, negative or not
+        /// a number.
         /// </summary>
         private void txtValue_TextChanged(object sender, TextChangedEventArgs e)
         {
@@ -152,7 +153,7 @@ namespace Generic.Dialogs
             decimal val;
             if (decimal.TryParse(txtValue.Text, NumberStyles.Currency, Thread.CurrentThread.CurrentCulture, out val))
             {
-                if (money >= val)
+                if (money >= val && val >= 0)
                 {
                     txtValue.Foreground = new SolidColorBrush(Colors.Green);
                 }

@@ -153,8 +153,8 @@ namespace Generic.Dialogs
             Dialogs.SelectDialogs.SelectDateDialog dlg = new Dialogs.SelectDialogs.SelectDateDialog ();
             dlg.Owner = Application.Current.MainWindow;
             dlg.ShowDialog ();
-            // Result is taken even when the date dialog is cancelled, so whatever it holds then
-            // replaces the expiration.
+            // A cancelled date dialog leaves Result unset and the expiration as it was.
+            if (dlg.Result == DateTime.MinValue) return;
             btnDate.Content = dlg.Result.ToShortDateString ();
 
             mDebt.Expiration = dlg.Result;

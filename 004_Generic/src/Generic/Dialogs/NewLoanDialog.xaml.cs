@@ -210,6 +210,8 @@ namespace Generic.Dialogs
             // Показываем
             sdd.ShowDialog();
 
+            // Отмена выбора оставляет срок прежним
+            if (sdd.Result == DateTime.MinValue) return;
             // Получаем результат
             // Редактируем дату
             btnDate.Content = sdd.Result.ToShortDateString();

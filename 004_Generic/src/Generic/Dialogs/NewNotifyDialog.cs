@@ -1,3 +1,4 @@
+using System;
 using System.Windows;
 using System.Windows.Controls;
 using System.Windows.Media.Animation;
@@ -62,11 +63,14 @@ namespace Generic.Dialogs
 
             dlg.ShowDialog();
 
-            // The result is used even if the date dialog was cancelled.
+            // A cancelled date dialog leaves Result unset and changes nothing.
+            if (dlg.Result == DateTime.MinValue) return;
             this.btnDate.Content = dlg.Result.ToShortDateString();
             notify.Date = dlg.Result;
 
             dateSelected = true;
+            // An expiry date chosen before must not fall before the new due date.
+            deleteDateSelected = deleteDateSelected && notify.Date <= notify.DeleteDate;
         }
 
         private void btn_SelectDeleteDate_Click(object sender, RoutedEventArgs e)
@@ -78,6 +82,7 @@ namespace Generic.Dialogs
 
             dlg.ShowDialog();
 
+            if (dlg.Result == DateTime.MinValue) return;
             // The button shows the chosen date even when it is rejected below.
             this.btnDeleteDate.Content = dlg.Result.ToShortDateString();
 

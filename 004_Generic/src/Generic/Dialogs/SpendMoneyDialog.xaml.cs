@@ -61,8 +61,8 @@ namespace Generic.Dialogs
                     System.Threading.Thread.CurrentThread.CurrentCulture, out newVal))
                 {
                     // An amount equal to the whole balance is accepted; a value larger than the
-                    // balance is marked invalid.
-                    if (trg >= newVal)
+                    // balance, or a negative one, is marked invalid.
+                    if (trg >= newVal && newVal >= 0)
                     {
                         txtAmount.Foreground = new SolidColorBrush(Colors.Green);
                         ValidAmount = true;
@@ -133,8 +133,7 @@ namespace Generic.Dialogs
         }
 
         /// <summary>
-        /// Changing the purse does not recheck the typed amount against the new balance until the
-        /// text changes again.
+        /// Changing the purse rechecks the typed amount against the new balance.
         /// </summary>
         private void btn_SelectSourcePurse(object sender, RoutedEventArgs e)
         {
@@ -145,6 +144,7 @@ namespace Generic.Dialogs
             {
                 SourcePurse = source;
                 btnSourcePurse.Content = Format(source);
+                txtAmount_TextChanged(null, null);
             }
         }
 

@@ -23,11 +23,11 @@ namespace Generic.Helpers
 
                 format = format.Substring(1, format.Length - 2);
 
-                // "#.##" prints zero as an empty string, so zero is written as "0" explicitly.
+                // Zero is written as "0" explicitly; "0.##" keeps the leading zero below one.
                 if (value == 0.0m)
                     format = format.Replace("{VALUE}", "0");
                 else
-                    format = format.Replace("{VALUE}", value.ToString("#.##", Thread.CurrentThread.CurrentCulture)); // Перестраховка на разделитель
+                    format = format.Replace("{VALUE}", value.ToString("0.##", Thread.CurrentThread.CurrentCulture)); // Перестраховка на разделитель
 
                 format = format.Replace("{SIGN}", FSystem.GetCurrencyDisplayByID(currency.ID));
 

@@ -105,7 +105,7 @@ namespace Generic.Settings
                 string value = GetOption("YellowColorDays");
                 int rd = 0;
                 if (!int.TryParse(value, out rd))
-                    rd = 1;
+                    rd = 2;
                 return rd;
             }
         }

@@ -11,8 +11,8 @@ namespace MathParser.Engine
 		private const string _operators = "+-*/%^=";
 
 		/// <summary>
-		/// This matches by prefix, and the first entry wins, so list order matters: "cos" is found
-		/// before "cosh".
+		/// This matches by prefix, and the first entry wins, so list order matters: "cosh" is found
+		/// before "cos".
 		/// </summary>
 		public static int IsFunction(string funcname, int pos)
 		{
@@ -50,9 +50,9 @@ namespace MathParser.Engine
 		/// The search is in index order, so a shorter name placed before a longer one that starts
 		/// with it hides the longer one in prefix matching.
 		/// </summary>
-		public static string[] Functions = {"cos","sin","tan","ctg","log10","ln",
-											   "sign","arcsin","arccos","cosh","sinh",
-											   "tanh","sqrt","abs",
+		public static string[] Functions = {"cosh","sinh","tanh","cos","sin","tan","ctg","log10","ln",
+											   "sign","arcsin","arccos",
+											   "sqrt","abs",
 											   "exp",
 											   "fact",
                                                "max","min",

@@ -37,13 +37,13 @@ namespace Generic.Dialogs.SelectDialogs
         }
 
         /// <summary>
-        /// The tree's selected item is cast to Folder, so pressing Select is meant to happen only
-        /// once a folder is selected.
+        /// The tree's selected item is cast to Folder; with nothing selected, Select does nothing.
         /// </summary>
         private void ButtonSelect_Click(object sender, RoutedEventArgs e)
         {
-            Selected = true;
             Folder folder = (Folder)treeViewFolder.SelectedItem;
+            if (folder == null) return;
+            Selected = true;
             Result = folder.ID;
             Close();
         }

@@ -1,6 +1,7 @@
 using System;
 using System.Text;
 using System.Globalization;
+using System.Text.RegularExpressions;
 
 using MathParser.Collections;
 using MathParser.Engine;
@@ -55,12 +56,12 @@ namespace Finance.Addins.Calculator.MathParser
         // -----------------------------------------------------------------
         private void ReplaceConstants()
         {
-            // Constant names are replaced as plain substrings in declaration order, so "PI" is
-            // handled before "E" and any name containing them is affected too.
-            var sb = new StringBuilder(expression);
-            
+            // Constant names are replaced as whole words in declaration order, so "PI" is handled
+            // before "E" and a name containing them, such as "EXP", is left as it is.
             foreach (var constant in _constants)
-                sb.Replace(constant.Name, constant.Value);
+                expression = Regex.Replace(expression, @"\b" + constant.Name + @"\b", constant.Value);
+
+            var sb = new StringBuilder(expression);
 
             // All spaces are stripped after substitution, so the postfix parser never sees
             // whitespace.
@@ -171,7 +172,7 @@ namespace Finance.Addins.Calculator.MathParser
             _functions.Add(new Jalbera.MathParser.Engine.Function("ARCSIN()", "Arcsin function"));
             _functions.Add(new Jalbera.MathParser.Engine.Function("ARCCOS()", "Arccos function"));
             _functions.Add(new Jalbera.MathParser.Engine.Function("FACT()", "Factorial. FACT (3) = 3*2*1"));
-            _functions.Add(new Jalbera.MathParser.Engine.Function("MAX())", "MAX(1,2) = 2"));
+            _functions.Add(new Jalbera.MathParser.Engine.Function("MAX()", "MAX(1,2) = 2"));
             _functions.Add(new Jalbera.MathParser.Engine.Function("MIN()", "MIN(2,3) = 2"));
             _functions.Add(new Jalbera.MathParser.Engine.Function("SUM()", "SUM(1,3) = 1 + 2 + 3"));
         }
@@ -264,8 +265,10 @@ namespace Finance.Addins.Calculator.MathParser
                 // function encountered
                 else if (item.Type == ItemType.FUNCTION)
                 {
-                    // get operand
-                    double operand = Double.Parse(math_stack.Pop(), info);
+                    // get operand; a variable is resolved to its value
+                    var arg = math_stack.Pop();
+                    if (_variables.VarExists(arg)) arg = _variables.GetValue(arg);
+                    double operand = Double.Parse(arg, info);
 
                     switch (item.Value.ToLower())
                     {
@@ -278,8 +281,9 @@ namespace Finance.Addins.Calculator.MathParser
                             break;
 
                         case "tan":
-                            if (operand == 1)
-                                throw new MathException("TAN(" + operand + "): Argument must be not 1");
+                            // PI holds 15 digits, so a pole is an argument whose cosine is next to 0.
+                            if (Math.Abs(Math.Cos(operand)) < 1e-12)
+                                throw new MathException("TAN(" + operand + "): Argument must be not Pi/2+k*Pi");
                             math_stack.Push(Math.Tan(operand).ToString());
                             break;
 
@@ -326,13 +330,13 @@ namespace Finance.Addins.Calculator.MathParser
                             math_stack.Push(Math.Abs(operand).ToString());
                             break;
                         case "arcsin":
-                            if (operand < (-Math.PI / 2) && operand > (Math.PI / 2))
-                                throw new MathException("ARCSIN(" + operand + "): Argument must be in range [-Pi/2,Pi/2]");
+                            if (operand < -1 || operand > 1)
+                                throw new MathException("ARCSIN(" + operand + "): Argument must be in range [-1,1]");
                             math_stack.Push(Math.Asin(operand).ToString());
                             break;
                         case "arccos":
-                            if (operand < 0 && operand > Math.PI)
-                                throw new MathException("ARCCOS(" + operand + "): Argument must be in range [0,Pi]");
+                            if (operand < -1 || operand > 1)
+                                throw new MathException("ARCCOS(" + operand + "): Argument must be in range [-1,1]");
                             math_stack.Push(Math.Acos(operand).ToString());
                             break;
 
@@ -348,7 +352,9 @@ namespace Finance.Addins.Calculator.MathParser
                             // argument.
                             try
                             {
-                                double operand2 = Double.Parse(math_stack.Pop(), info);
+                                var arg2 = math_stack.Pop();
+                                if (_variables.VarExists(arg2)) arg2 = _variables.GetValue(arg2);
+                                double operand2 = Double.Parse(arg2, info);
                                 math_stack.Push(Math.Max(operand2, operand).ToString());
                             }
                             catch (InvalidOperationException ex)
@@ -361,7 +367,9 @@ namespace Finance.Addins.Calculator.MathParser
                         case "min":
                             try
                             {
-                                double operand2 = Double.Parse(math_stack.Pop(), info);
+                                var arg2 = math_stack.Pop();
+                                if (_variables.VarExists(arg2)) arg2 = _variables.GetValue(arg2);
+                                double operand2 = Double.Parse(arg2, info);
                                 math_stack.Push(Math.Min(operand2, operand).ToString());
                             }
                             catch (InvalidOperationException ex)
@@ -374,7 +382,9 @@ namespace Finance.Addins.Calculator.MathParser
                         case "sum":
                             try
                             {
-                                var operand2 = Double.Parse(math_stack.Pop(), info);
+                                var arg2 = math_stack.Pop();
+                                if (_variables.VarExists(arg2)) arg2 = _variables.GetValue(arg2);
+                                var operand2 = Double.Parse(arg2, info);
                                 // Both operands are truncated to int before Mathematics.Sum is
                                 // called.
                                 math_stack.Push(Mathematics.Sum((int)operand2, (int)operand).ToString());
@@ -401,8 +411,9 @@ namespace Finance.Addins.Calculator.MathParser
                 }
             }
 
-            // returns last calculated value
-            return math_stack.Pop();
+            // returns last calculated value, or the value of a variable left there
+            var last = math_stack.Pop();
+            return _variables.VarExists(last) ? _variables.GetValue(last) : last;
         }
     }
 }
