@@ -195,9 +195,9 @@ namespace Finance.Addins.Calculator.MathParser
 						switch(item.Value[0])
 						{
 							case '+':
-								// Results are pushed with the current-culture ToString but parsed
-								// later with info. A culture using ',' for decimals would break
-								// chained operations.
+								// Results are pushed with the current-culture ToString and parsed
+								// later with info; MathStack.Push turns a ',' decimal separator
+								// into '.' first.
 								stack.Push((a2+a1).ToString());
 								continue;
 							case '-':
